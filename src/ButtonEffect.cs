@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ButtonEffect : MonoBehaviour {
+	
+	void Start () {
+		// Starting tilted to +5 lets the ping-pong rotation swing evenly between +5 and -5
+		// degrees.
+		gameObject.transform.Rotate(new Vector3(0,0,5));
+		iTween.RotateTo(gameObject , iTween.Hash("z" , -5f , "loopType" , iTween.LoopType.pingPong , "speed" , 45f , "easeType" , iTween.EaseType.linear));
+	}
+	
+	void Update () {
+	
+	}
+	
+}
