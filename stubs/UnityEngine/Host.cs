@@ -85,11 +85,9 @@ namespace UnityEngine {
 			}
 			Pointer ();
 			Triggers ();
-			foreach (MonoBehaviour b in Behaviours ()) {
-				if (b.destroyed || !b.enabled) continue;
-				if (!b.started) Begin (b);
-				Call (b, "Update");
-			}
+			MonoBehaviour[] updated = Behaviours ();
+			Update (updated);
+			Update (Behaviours ().Except (updated));
 			foreach (Coroutine c in coroutines.ToArray ()) {
 				if (!c.done && Due (c)) Step (c);
 			}
@@ -104,6 +102,15 @@ namespace UnityEngine {
 				string level = requestedLevel;
 				requestedLevel = null;
 				Load (level);
+			}
+		}
+
+		/// <summary>A behaviour added during Update (a tween started there) gets its first Update in that frame too.</summary>
+		static void Update (IEnumerable<MonoBehaviour> behaviours) {
+			foreach (MonoBehaviour b in behaviours.ToArray ()) {
+				if (b.destroyed || !b.enabled) continue;
+				if (!b.started) Begin (b);
+				Call (b, "Update");
 			}
 		}
 

@@ -177,13 +177,15 @@ namespace UnityEngine {
 		public void LookAt (Vector3 target) { rotation = Quaternion.LookRotation (target - position); }
 	}
 
+	/// <summary>Enabled unless turned off; kept as "off" so that a component created without its
+	/// constructor starts enabled too.</summary>
 	public class Behaviour : Component {
-		bool on = true;
+		bool off;
 		public bool enabled {
-			get { return on; }
+			get { return !off; }
 			set {
-				if (on && !value) Host.Call (this, "OnDisable");
-				on = value;
+				if (!off && !value) Host.Call (this, "OnDisable");
+				off = !value;
 			}
 		}
 	}

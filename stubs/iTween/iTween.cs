@@ -108,7 +108,7 @@ class Tween : MonoBehaviour {
 		}
 		if (!begun) Begin ();
 		elapsed += dt;
-		float t = time <= 0 ? 1 : Math.Min (elapsed / time, 1);
+		float t = elapsed >= time - 1e-4f ? 1 : elapsed / time;
 		Apply (Vector3.Lerp (from, to, iTween.Ease (ease, reverse ? 1 - t : t)));
 		if (t < 1) return;
 		elapsed = 0;
