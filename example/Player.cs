@@ -2,7 +2,9 @@
 // key, add, show), turned into the host's frames, pointer, keys and button messages.
 using System;
 using System.Globalization;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Player {
@@ -17,7 +19,7 @@ public static class Player {
 		case "move": Host.Move (Number (w [1]), Number (w [2])); break;
 		case "release": Host.Release (); break;
 		case "key": Host.Key ((KeyCode)Enum.Parse (typeof (KeyCode), w [1], true)); break;
-		case "add": Add (w [1], w [2]); break;
+		case "add": Add (w [1], w [2], w.Skip (3)); break;
 		case "show": Console.WriteLine (Show (w [1])); break;
 		default: Console.WriteLine ("unknown command: " + w [0]); break;
 		}
@@ -38,15 +40,20 @@ public static class Player {
 		}
 	}
 
-	/// <summary>Puts a component on the object, making the object when the scene has none.</summary>
-	static void Add (string name, string typeName) {
+	/// <summary>Puts a component on the object, making the object when the scene has none, and sets
+	/// its fields from name=value pairs, as a scene editor would.</summary>
+	static void Add (string name, string typeName, IEnumerable<string> settings) {
 		Type type = new [] { typeof (GameManager), typeof (GameObject) }.SelectMany (t => t.Assembly.GetTypes ())
 			.FirstOrDefault (t => t.Name == typeName && typeof (Component).IsAssignableFrom (t));
 		if (type == null) {
 			Console.WriteLine ("no component " + typeName);
 			return;
 		}
-		(GameObject.Find (name) ?? new GameObject (name)).AddComponent (type);
+		Component c = (GameObject.Find (name) ?? new GameObject (name)).AddComponent (type);
+		foreach (string[] pair in settings.Select (s => s.Split ('='))) {
+			FieldInfo field = type.GetField (pair [0]);
+			field.SetValue (c, Convert.ChangeType (pair [1], field.FieldType, CultureInfo.InvariantCulture));
+		}
 	}
 
 	/// <summary>One line of the object's state.</summary>
@@ -57,10 +64,10 @@ public static class Player {
 		string line = string.Format (CultureInfo.InvariantCulture, "{0} pos {1} scale {2} rot {3:0.#}", name, t.position, t.localScale, t.eulerAngles.z);
 		tk2dSprite sprite = go.GetComponent<tk2dSprite> ();
 		if (sprite != null && sprite.Collection != null) {
-			string id = sprite.spriteId >= 0 && sprite.spriteId < sprite.Collection.spriteNames.Count
-				? sprite.Collection.spriteNames [sprite.spriteId] : "#" + sprite.spriteId;
-			line += string.Format (CultureInfo.InvariantCulture, " sprite {0} alpha {1:0.##} order {2}", id, sprite.color.a, sprite.SortingOrder);
+			bool named = sprite.spriteId >= 0 && sprite.spriteId < sprite.Collection.spriteNames.Count;
+			line += " sprite " + (named ? sprite.Collection.spriteNames [sprite.spriteId] : "#" + sprite.spriteId);
 		}
+		if (sprite != null) line += string.Format (CultureInfo.InvariantCulture, " alpha {0:0.##} order {1}", sprite.color.a, sprite.SortingOrder);
 		tk2dButton button = go.GetComponent<tk2dButton> ();
 		if (button != null) line += " button " + (button.enabled ? "on" : "off");
 		AudioSource sound = go.GetComponent<AudioSource> ();

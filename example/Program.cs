@@ -16,7 +16,7 @@ public static class Program {
 			if (Console.IsInputRedirected) Console.WriteLine ("> " + line);
 			try {
 				Player.Do (line);
-			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) {
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is NullReferenceException || e is InvalidCastException) {
 				Console.WriteLine ("bad command: " + line);
 			}
 		}
