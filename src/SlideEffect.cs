@@ -4,12 +4,12 @@ using System.Collections;
 public class SlideEffect : MonoBehaviour {	
 
 
-	private float angle, time, speed;
-	private string axis;
+	public float angle, time, speed;
+	public string axis;
 
 	/// <summary>
 	/// Unity creates MonoBehaviours itself, so this constructor does not run for components added
-	/// with AddComponent.
+	/// with AddComponent; the scene sets the public fields instead.
 	/// </summary>
 	public SlideEffect(float angle, float time, float speed, string axis){
 		
@@ -25,7 +25,7 @@ public class SlideEffect : MonoBehaviour {
 	public static bool isSlideEffectDone = true;
 	// Use this for initialization
 	void Start () {
-		
+		StartCoroutine(slideEffect(angle, time, speed, axis));
 	}
 	
 	IEnumerator slideEffect(float angle, float time, float speed, string axis){
