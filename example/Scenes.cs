@@ -33,7 +33,7 @@ public static class Scenes {
 	}
 
 	static void MainMenu () {
-		GameObject menu = Main<MainMenuEffects> ("MenuObj");
+		GameObject menu = Controller<MainMenuEffects> ("MenuObj");
 		GameObject music = Obj ("BgSound");
 		music.AddComponent<AudioSource> ();
 		music.AddComponent<BgSoundController> ();
@@ -56,7 +56,7 @@ public static class Scenes {
 
 	/// <summary>The washroom and the room: two baskets, two sets of tagged items, Next.</summary>
 	static void CleanUp<T> (string basket1, string tag1, int count1, string basket2, string tag2, int count2) where T : MonoBehaviour {
-		GameObject main = Main<T> ("Main");
+		GameObject main = Controller<T> ("Main");
 		Sprite ("Arrow", 6, 0);
 		Obj ("MainBg").AddComponent<AudioSource> ();
 		GameObject burst = Host.Prefab ("Burst");
@@ -78,7 +78,7 @@ public static class Scenes {
 	}
 
 	static void FindToy () {
-		GameObject main = Main<FindToy> ("Main");
+		GameObject main = Controller<FindToy> ("Main");
 		Sprite ("Toy", 1.5f, -2.6f);
 		Button ("Basket1", main, "btnBasket1", -1.5f, -2f);
 		Button ("Basket2", main, "btnBasket2", -0.25f, -1.5f);
@@ -93,7 +93,7 @@ public static class Scenes {
 	}
 
 	static void BabyBath () {
-		GameObject main = Main<BabyBathScript> ("Main");
+		GameObject main = Controller<BabyBathScript> ("Main");
 		Sprite ("Arrow", 6, 0);
 		GameObject bg = Obj ("MainBg", 0, 0, 1);
 		bg.AddComponent<AudioSource> ();
@@ -126,7 +126,7 @@ public static class Scenes {
 	}
 
 	static void Dressup () {
-		GameObject main = Main<DressupScript> ("Main");
+		GameObject main = Controller<DressupScript> ("Main");
 		main.GetComponent<DressupScript> ().Prefabs = new [] { Host.Prefab ("Burst").transform };
 		Obj ("MainBg").AddComponent<AudioSource> ();
 		Particles ("Particles");
@@ -151,7 +151,7 @@ public static class Scenes {
 	}
 
 	static void Booth () {
-		GameObject main = Main<BoothDecorationScript> ("Main");
+		GameObject main = Controller<BoothDecorationScript> ("Main");
 		Obj ("MainBg").AddComponent<AudioSource> ();
 		GameObject bar = Obj ("Bar", -10, -2.36f);
 		for (int i = 0; i < Decorations.Length; i++) {
@@ -164,7 +164,7 @@ public static class Scenes {
 	}
 
 	static void DriveCar () {
-		GameObject main = Main<MiniGameScript> ("Main");
+		GameObject main = Controller<MiniGameScript> ("Main");
 		main.transform.position = new Vector3 (-1, -1, 0);
 		main.AddComponent<Collider2D> ();
 		string[] ways = { "Left", "Right", "Up", "Down" };
@@ -188,7 +188,7 @@ public static class Scenes {
 	}
 
 	static void Final () {
-		GameObject main = Main<FinalScript> ("Main");
+		GameObject main = Controller<FinalScript> ("Main");
 		GameObject hand = Button ("Hand", main, "btnSelfie", 3, -1);
 		Sprite ("LeftHand", 2.5f, -1);
 		Hide ("LeftHand");
@@ -209,7 +209,7 @@ public static class Scenes {
 	}
 
 	/// <summary>Every scene starts with the ads object, then the scene's controller.</summary>
-	static GameObject Main<T> (string name) where T : MonoBehaviour {
+	static GameObject Controller<T> (string name) where T : MonoBehaviour {
 		Obj ("Ads").AddComponent<AdsController> ();
 		GameObject main = Obj (name);
 		main.AddComponent<T> ();

@@ -63,6 +63,7 @@ namespace UnityEngine {
 			Application.loadedLevel = index;
 			Tell ("scene " + name);
 			Scenes [index].Value ();
+			StartNew ();
 		}
 
 		public static void Run (float seconds) {
@@ -80,9 +81,7 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			clock += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours ()) {
-				if (!b.started && b.enabled) Begin (b);
-			}
+			StartNew ();
 			Pointer ();
 			Triggers ();
 			MonoBehaviour[] updated = Behaviours ();
@@ -116,6 +115,13 @@ namespace UnityEngine {
 
 		static MonoBehaviour[] Behaviours () {
 			return objects.Where (o => !o.destroyed).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToArray ();
+		}
+
+		/// <summary>Start for new behaviours; a loaded scene gets it at once, before any input.</summary>
+		static void StartNew () {
+			foreach (MonoBehaviour b in Behaviours ()) {
+				if (!b.started && b.enabled) Begin (b);
+			}
 		}
 
 		static void Begin (MonoBehaviour b) {
