@@ -134,9 +134,17 @@ namespace UnityEngine {
 			return !c.done && frame >= c.resumeFrame && clock >= c.resumeAt - 1e-6;
 		}
 
-		/// <summary>Runs the coroutine to its next yield and notes when it resumes.</summary>
+		/// <summary>Runs the coroutine to its next yield and notes when it resumes; an exception ends
+		/// it and is printed, as in Unity.</summary>
 		internal static void Step (Coroutine c) {
-			if (!c.routine.MoveNext ()) { c.done = true; return; }
+			bool more;
+			try {
+				more = c.routine.MoveNext ();
+			} catch (Exception e) {
+				Debug.Log (e);
+				more = false;
+			}
+			if (!more) { c.done = true; return; }
 			if (!coroutines.Contains (c)) coroutines.Add (c);
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 			c.resumeAt = clock + (wait == null ? 0 : wait.seconds);
@@ -239,8 +247,8 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Calls a method of any access, with 0 or 1 parameter, static too; false when the type has none.</summary>
-		/// An exception in the game's code is printed and the frame goes on, as in Unity.
+		/// <summary>Calls a method of any access, with 0 or 1 parameter, static too; false when the type
+		/// has none. An exception in the game's code is printed and the frame goes on, as in Unity.</summary>
 		internal static bool Call (object target, string name, object value = null) {
 			MethodInfo m = Find (target.GetType (), name);
 			if (m == null) return false;
