@@ -57,7 +57,7 @@ namespace UnityEngine {
 		public Vector3 ScreenToWorldPoint (Vector3 p) { return new Vector3 (p.x, p.y, p.z - 10); }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { Escape }
 
 	public static class Application {
 		public static int loadedLevel { get; internal set; }
