@@ -185,10 +185,7 @@ namespace UnityEngine {
 		}
 
 		static void Mouse (string message) {
-			if (pressed == null || pressed.destroyed) return;
-			foreach (MonoBehaviour b in pressed.components.OfType<MonoBehaviour> ().ToArray ()) {
-				if (!b.destroyed && b.enabled) Call (b, message);
-			}
+			if (pressed != null && !pressed.destroyed) Notify (pressed, message);
 		}
 
 		/// <summary>The object whose enabled collider is under the pointer, nearest the camera.</summary>
@@ -241,7 +238,8 @@ namespace UnityEngine {
 			return Math.Abs (pa.x - pb.x) < ha.x + hb.x && Math.Abs (pa.y - pb.y) < ha.y + hb.y;
 		}
 
-		static void Notify (GameObject go, string message, Component other) {
+		/// <summary>Calls the message on the object's enabled behaviours that have it.</summary>
+		static void Notify (GameObject go, string message, Component other = null) {
 			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToArray ()) {
 				if (!b.destroyed && b.enabled) Call (b, message, other);
 			}
