@@ -13,7 +13,8 @@ public static class Scenes {
 	static readonly tk2dSpriteCollectionData Outfit = Names (new [] { "Glass", "Hat", "Mask", "Shirt", "Short", "Socks" }.SelectMany (c => Numbered (c, 6)).ToArray ());
 	static readonly tk2dSpriteCollectionData Cars = Names (new [] { "BlackCar", "PurpelCar", "WhiteCar" }.SelectMany (c => new [] { c + "Right", c + "Left", c + "Up", c + "Down" }).ToArray ());
 	static readonly string[] Decorations = { "Balloon", "Light", "Gift", "Booth" };
-	static readonly Dictionary<string, tk2dSpriteCollectionData> Deco = Decorations.ToDictionary (d => d, d => Names (Numbered (d, 5)));
+	/// <summary>Five of each decoration; Light has two frames for each of its five clips, in name order: Light1, Light10, Light2, ...</summary>
+	static readonly Dictionary<string, tk2dSpriteCollectionData> Deco = Decorations.ToDictionary (d => d, d => Names (d == "Light" ? Numbered (d, 10).OrderBy (n => n, StringComparer.Ordinal).ToArray () : Numbered (d, 5)));
 
 	public static void Register () {
 		Host.Scenes.Clear ();
@@ -159,7 +160,7 @@ public static class Scenes {
 			Sprite (deco, -3 + 2 * i, 1, Deco [deco], deco + "1");
 			Button ("Btn" + deco, main, "btn" + deco, -13 + 2 * i, -2.36f).transform.parent = bar.transform;
 		}
-		GameObject.Find ("Light").AddComponent<tk2dSpriteAnimator> ();
+		LightClips ("Light");
 		Button ("Next", main, "btnNext", 10, -2.5f);
 	}
 
@@ -198,8 +199,9 @@ public static class Scenes {
 		string[] ends = { "Home", "Retry", "RateUs" };
 		for (int i = 0; i < ends.Length; i++) Button (ends [i], main, "btn" + ends [i], -10, 1 - 1.2f * i);
 		for (int i = 0; i < Decorations.Length; i++) Sprite (Decorations [i], -3 + 2 * i, 2, Deco [Decorations [i]], Decorations [i] + "1").transform.parent = main.transform;
-		GameObject.Find ("Light").AddComponent<tk2dSpriteAnimator> ();
-		Sprite ("MobileLight", 3, -0.5f, Deco ["Light"], "Light1").AddComponent<tk2dSpriteAnimator> ();
+		LightClips ("Light");
+		Sprite ("MobileLight", 3, -0.5f, Deco ["Light"], "Light1");
+		LightClips ("MobileLight");
 		Figure ("", 0);
 		Figure ("Mobile", 3);
 		foreach (string slot in new [] { "Shirt", "Hat", "Short", "Mask", "Glass", "Socks" }) GameObject.Find (slot).transform.parent = main.transform;
@@ -237,6 +239,16 @@ public static class Scenes {
 		button.targetObject = target;
 		button.messageName = message;
 		return go;
+	}
+
+	/// <summary>Clip lightN shows LightN*2-1, then LightN*2.</summary>
+	static void LightClips (string name) {
+		tk2dSpriteAnimator animator = GameObject.Find (name).AddComponent<tk2dSpriteAnimator> ();
+		tk2dSpriteCollectionData lights = Deco ["Light"];
+		for (int n = 1; n <= 5; n++) {
+			int[] frames = { lights.GetSpriteIdByName ("Light" + (2 * n - 1)), lights.GetSpriteIdByName ("Light" + 2 * n) };
+			animator.clips.Add (new tk2dSpriteAnimationClip { name = "light" + n, frames = frames });
+		}
 	}
 
 	static void Particles (string name) { Obj (name).AddComponent<ParticleSystem> (); }

@@ -50,8 +50,7 @@ public class BoothTests : Play {
 		At ("Bar", 0, -2.36f);
 		Do ("tap BtnBalloon", "tap BtnLight", "tap BtnLight", "tap BtnGift", "wait 1");
 		Assert.Equal ("Balloon1", SpriteName ("Balloon"));
-		Assert.Equal ("Light2", SpriteName ("Light"));
-		Assert.Equal ("light2", Get ("Light").GetComponent<tk2dSpriteAnimator> ().CurrentClip.name);
+		Assert.Equal ("light2", Clip ("Light"));
 		At ("Next", 10, -2.5f);
 		Do ("tap BtnBooth", "wait 1");
 		At ("Next", 4, -2.5f);
@@ -67,10 +66,12 @@ public class BoothTests : Play {
 		Load ("6_BoothDecoration");
 		foreach (string deco in new [] { "Balloon", "Light", "Gift", "Booth" }) {
 			for (int i = 1; i <= 5; i++) Do ("tap Btn" + deco);
-			Assert.Equal (deco + "5", SpriteName (deco));
+			Assert.Equal (deco + "5", Shown (deco), true);
 			Do ("tap Btn" + deco);
-			Assert.Equal (deco + "1", SpriteName (deco));
+			Assert.Equal (deco + "1", Shown (deco), true);
 		}
-		Assert.Equal ("light1", Get ("Light").GetComponent<tk2dSpriteAnimator> ().CurrentClip.name);
 	}
+
+	/// <summary>A decoration's sprite; the light's sprite is a frame of its clip, so the clip.</summary>
+	static string Shown (string deco) { return deco == "Light" ? Clip ("Light") : SpriteName (deco); }
 }

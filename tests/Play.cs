@@ -52,6 +52,7 @@ public abstract class Play : IDisposable {
 	protected static GameObject Get (string name) { return GameObject.Find (name); }
 	protected static tk2dSprite Sprite (string name) { return Get (name).GetComponent<tk2dSprite> (); }
 	protected static string SpriteName (string name) { return Sprite (name).Collection.spriteNames [Sprite (name).spriteId]; }
+	protected static string Clip (string name) { return Get (name).GetComponent<tk2dSpriteAnimator> ().CurrentClip.name; }
 	protected static float Alpha (string name) { return Sprite (name).color.a; }
 	protected static bool Enabled (string button) { return Get (button).GetComponent<tk2dButton> ().enabled; }
 	protected static bool Sounds (string name) { return Get (name).GetComponent<AudioSource> ().isPlaying; }

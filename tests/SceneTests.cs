@@ -227,7 +227,7 @@ public class FinalTests : Play {
 		Assert.Equal (new [] { "Shirt4", "Hat3", "Mask3", "Balloon3" }, new [] { SpriteName ("Shirt"), SpriteName ("Hat"), SpriteName ("Mask"), SpriteName ("Balloon") });
 		Assert.Equal (new [] { "Shirt4", "Hat3", "Mask3" }, new [] { SpriteName ("MobileShirt"), SpriteName ("MobileHat"), SpriteName ("MobileMask") });
 		Assert.Equal (new [] { 1f, 0f }, new [] { Alpha ("Mask"), Alpha ("Glass") });
-		Assert.Equal ("light2", Get ("MobileLight").GetComponent<tk2dSpriteAnimator> ().CurrentClip.name);
+		Assert.Equal ("light2", Clip ("MobileLight"));
 		Do ("tap Hand", "wait 0.1");
 		Assert.Equal (1, Alpha ("FullFlash"));
 		Assert.False (Enabled ("Hand"));
@@ -254,13 +254,16 @@ public class FinalTests : Play {
 	}
 
 	[Fact]
-	public void TheLightClipFollowsPairsOfIds () {
-		string[] clips = { "light1", "light5", "light1", "light2", "light2", "light3", "light3", "light4", "light4", "light5", null };
-		for (int id = 0; id < clips.Length; id++) {
-			GameManager.Instance.decoLight = id;
-			Load ("8_Final");
-			tk2dSpriteAnimator light = Get ("Light").GetComponent<tk2dSpriteAnimator> ();
-			Assert.Equal (clips [id], light.CurrentClip == null ? null : light.CurrentClip.name);
+	public void TheLightChosenAtTheBoothPlaysOnTheSelfie () {
+		foreach (int light in new [] { 2, 5 }) {
+			Load ("6_BoothDecoration");
+			Do ("tap BtnBalloon", "tap BtnGift", "tap BtnBooth", "wait 1");
+			for (int i = 0; i < light; i++) Do ("tap BtnLight");
+			// Next stores the frame shown: light 2's first (Light3), light 5's second (Light10).
+			if (light == 5) Do ("wait 0.6");
+			Do ("tap Next", "tap Car1", "tap Start", "wait 1.5", "hold Button2 5", "wait 1", "tap Next");
+			Assert.Equal ("8_Final", Level);
+			Assert.Equal (new [] { "light" + light, "light" + light }, new [] { Clip ("Light"), Clip ("MobileLight") });
 		}
 	}
 }

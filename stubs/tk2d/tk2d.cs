@@ -21,14 +21,18 @@ public class tk2dSprite : MonoBehaviour {
 	public void SetSprite (int newSpriteId) { spriteId = newSpriteId; }
 }
 
+/// <summary>A clip's frames are sprite ids of the animated sprite's collection; it may have none.</summary>
 public class tk2dSpriteAnimationClip {
 	public string name;
+	public int[] frames = new int[0];
 }
 
-/// <summary>Every clip lasts clipTime seconds of scaled time; then AnimationCompleted is called.</summary>
+/// <summary>Every clip lasts clipTime seconds of scaled time, its frames shown in turn on the sprite;
+/// then AnimationCompleted is called. A name that is not in clips plays as a clip without frames.</summary>
 public class tk2dSpriteAnimator : MonoBehaviour {
 	public float clipTime = 1f;
 	public string defaultClip = "";
+	public List<tk2dSpriteAnimationClip> clips = new List<tk2dSpriteAnimationClip> ();
 	public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted;
 	public tk2dSpriteAnimationClip CurrentClip { get; private set; }
 	public bool Playing { get { return left > 0; } }
@@ -36,14 +40,23 @@ public class tk2dSpriteAnimator : MonoBehaviour {
 
 	public void Play () { Play (defaultClip); }
 	public void Play (string name) {
-		CurrentClip = new tk2dSpriteAnimationClip { name = name };
+		CurrentClip = clips.Find (c => c.name == name) ?? new tk2dSpriteAnimationClip { name = name };
 		left = clipTime;
+		ShowFrame ();
 	}
 
 	void Update () {
 		if (left <= 0) return;
 		left -= Time.deltaTime;
+		ShowFrame ();
 		if (left <= 0 && AnimationCompleted != null) AnimationCompleted (this, CurrentClip);
+	}
+
+	void ShowFrame () {
+		int count = CurrentClip.frames.Length;
+		if (count == 0) return;
+		int frame = Math.Min (count - 1, (int)((1 - left / clipTime) * count));
+		GetComponent<tk2dSprite> ().SetSprite (CurrentClip.frames [frame]);
 	}
 }
 
