@@ -3,9 +3,8 @@ using UnityEngine;
 public class ExitDialog : MonoBehaviour {
 
 	void Update () {
-		// GetKey is true on every frame the key is held, so the slide-in restarts each frame. The
-		// flag blocks the store links in AdsHandler.
-		if(Input.GetKey(KeyCode.Escape))
+		// The flag blocks the store links in AdsHandler.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			iTween.MoveTo(gameObject,iTween.Hash("position",new Vector3(0,0,0),"easeType",iTween.EaseType.easeOutQuad,"time",0.3f,"oncomplete","","oncompletetarget",gameObject));
 			GameManager.Instance.b_ExitDialogEnable = true;

@@ -74,7 +74,7 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static Vector3 mousePosition { get; internal set; }
-		public static bool GetKey (KeyCode key) { return Host.keys.Contains (key); }
+		public static bool GetKeyDown (KeyCode key) { return Host.keys.Contains (key); }
 	}
 
 	public static class Screen {
