@@ -152,9 +152,13 @@ public class DressupScript : MonoBehaviour
 		iTween.MoveTo (GameObject.Find ("Dialog2"), iTween.Hash ("x", 3.9f, "y", -.4f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
 		
 	}
+	int smiles;
 	IEnumerator ChangeSprite()
 	{
+		int smile = ++smiles;
 		yield return new WaitForSeconds(1f);
+		if (smile != smiles)
+			yield break;
 		GameObject.Find ("Face").GetComponent<tk2dSprite> ().SetSprite (GameObject.Find ("Face").GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("Spa Baby Smile1"));
 	}
 	/// <summary>
@@ -216,8 +220,7 @@ public class DressupScript : MonoBehaviour
 		}
 		iTween.MoveTo (GameObject.Find ("Dialog2"), iTween.Hash ("x", 5.73f, "y", -.4f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
 		// The big smile ("Spa Baby Smile2") is set right away and swapped back to "Spa Baby
-		// Smile1" one second later. Quick repeated taps start one coroutine each, so an earlier
-		// one can bring back the resting face while a later smile is still meant to show.
+		// Smile1" one second after the last item tap.
 		StartCoroutine (ChangeSprite ());
 	}
 	void btnItem2()
