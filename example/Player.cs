@@ -18,7 +18,7 @@ public static class Player {
 		case "press": Host.Press (Number (w [1]), Number (w [2])); break;
 		case "move": Host.Move (Number (w [1]), Number (w [2])); break;
 		case "release": Host.Release (); break;
-		case "key": Host.Key ((KeyCode)Enum.Parse (typeof (KeyCode), w [1], true), w.Length > 2 ? Number (w [2]) : 0); break;
+		case "key": Host.Key ((KeyCode)Enum.Parse (typeof (KeyCode), w [1], true)); break;
 		case "add": Add (w [1], w [2], w.Skip (3)); break;
 		case "show": Console.WriteLine (Show (w [1])); break;
 		default: Console.WriteLine ("unknown command: " + w [0]); break;

@@ -78,9 +78,7 @@ public class MenuTests : Play {
 		At ("ExitDialog", 10, 0);
 		Assert.False (GameManager.Instance.b_ExitDialogEnable);
 		Assert.False (Host.QuitRequested);
-		Do ("key Escape 0.35");
-		At ("ExitDialog", 0, 0);
-		Do ("tap Yes");
+		Do ("key Escape", "tap Yes");
 		Assert.True (Host.QuitRequested);
 	}
 

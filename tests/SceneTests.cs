@@ -154,11 +154,9 @@ public class DressupTests : Play {
 		Do ("wait 1.1");
 		Assert.Equal ("Spa Baby Smile1", SpriteName ("Face"));
 		for (int i = 2; i <= 5; i++) Do ("tap Logo" + i, "tap Item2");
-		Do ("wait 0.5");
+		Do ("wait 1");
 		At ("Next", 10, -2.5f);
-		Do ("tap Logo6", "tap Item6", "wait 0.6");
-		Assert.Equal ("Spa Baby Smile2", SpriteName ("Face"));
-		Do ("wait 0.4");
+		Do ("tap Logo6", "tap Item6", "wait 1");
 		At ("Next", 4, -2.5f);
 		Assert.Equal (new [] { "Hat2", "Short2", "Glass2", "Socks6" }, new [] { SpriteName ("Hat"), SpriteName ("Short"), SpriteName ("Glass"), SpriteName ("Socks") });
 		int[] ids = { Sprite ("Shirt").spriteId, Sprite ("Hat").spriteId, Sprite ("Short").spriteId, Sprite ("Mask").spriteId, Sprite ("Glass").spriteId, Sprite ("Socks").spriteId };

@@ -74,8 +74,8 @@ namespace UnityEngine {
 		public static void Move (float x, float y) { Input.mousePosition = new Vector3 (x, y, 0); Frame (); }
 		public static void Release () { releasePending = true; Frame (); }
 
-		/// <summary>Presses the key (it goes down in one frame) and holds it for the time.</summary>
-		public static void Key (KeyCode key, float seconds = 0) { keys.Add (key); Frame (); keys.Remove (key); Run (seconds); }
+		/// <summary>Holds the key down for one frame.</summary>
+		public static void Key (KeyCode key) { keys.Add (key); Frame (); keys.Remove (key); }
 
 		public static void Frame () {
 			frame++;
