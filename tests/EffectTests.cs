@@ -1,4 +1,4 @@
-// Job 15: the effects a scene puts on objects, each put on an object as the example's add does.
+// The effects a scene puts on objects, each put on an object as the example's add does.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 1 to 5 (the main menu, its store links and the exit dialog) and 14 (the ads calls).
+// The main menu, its store links, the exit dialog and the ads calls.
 using UnityEngine;
 using Xunit;
 

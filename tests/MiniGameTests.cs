@@ -1,4 +1,4 @@
-// Jobs 7 (find the toy) and 11 (decorate the booth).
+// Find the toy and decorate the booth.
 using UnityEngine;
 using Xunit;
 

@@ -1,5 +1,5 @@
-// Jobs 6, 8, 9, 10, 12 and 13: the washroom, the bath, the room, the dress-up, the car and the
-// final selfie, with the rules and error paths they rest on.
+// The washroom, the bath, the room, the dress-up, the car and the final selfie, with the rules and
+// error paths they rest on.
 using UnityEngine;
 using Xunit;
 
