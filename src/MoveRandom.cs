@@ -4,8 +4,6 @@ public class MoveRandom : MonoBehaviour {
 	
 	public GameObject particles;
 	
-	private GameObject temp;
-	
 	void Start () 
 	{
 		RandomPos();
@@ -27,7 +25,7 @@ public class MoveRandom : MonoBehaviour {
 	void OnMouseDown()
 	{
 		GameObject.Find("Towel").GetComponent<AudioSource>().Play();
-		temp = Instantiate(particles , gameObject.transform.position , Quaternion.identity) as GameObject;
+		Instantiate(particles , gameObject.transform.position , Quaternion.identity);
 		Destroy(gameObject);
 	}
 }
