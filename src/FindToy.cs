@@ -37,33 +37,33 @@ public class FindToy : MonoBehaviour
 
 		// Random.Range with int arguments excludes the upper bound, so the result is 1..4 and
 		// selects one of the four branches.
-		float xPos = Random.Range(1,5);
+		int shuffle = Random.Range(1,5);
 
 		// Each branch sends the four baskets to a different permutation of the four slots. Every
 		// slot uses a fixed x with a paired y: x[0] with y[0], x[1] with y[1], x[2] with y[3], and
 		// x[3] with y[2].
-		if(xPos == 1)
+		if(shuffle == 1)
 		{
 			iTween.MoveTo(GameObject.Find("Basket1"),iTween.Hash("x",cuppos[1],"y",cupposY[1],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket2"),iTween.Hash("x",cuppos[2],"y",cupposY[3],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket3"),iTween.Hash("x",cuppos[0],"y",cupposY[0],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket4"),iTween.Hash("x",cuppos[3],"y",cupposY[2],"speed",6f,"easetype",iTween.EaseType.linear));
 		}	
-		if(xPos == 2)
+		if(shuffle == 2)
 		{
 			iTween.MoveTo(GameObject.Find("Basket1"),iTween.Hash("x",cuppos[2],"y",cupposY[3],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket2"),iTween.Hash("x",cuppos[0],"y",cupposY[0],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket3"),iTween.Hash("x",cuppos[3],"y",cupposY[2],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket4"),iTween.Hash("x",cuppos[1],"y",cupposY[1],"speed",6f,"easetype",iTween.EaseType.linear));
 		}	
-		if(xPos == 3)
+		if(shuffle == 3)
 		{
 			iTween.MoveTo(GameObject.Find("Basket1"),iTween.Hash("x",cuppos[0],"y",cupposY[0],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket2"),iTween.Hash("x",cuppos[3],"y",cupposY[2],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket3"),iTween.Hash("x",cuppos[1],"y",cupposY[1],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket4"),iTween.Hash("x",cuppos[2],"y",cupposY[3],"speed",6f,"easetype",iTween.EaseType.linear));
 		}	
-		if(xPos == 4)
+		if(shuffle == 4)
 		{
 			iTween.MoveTo(GameObject.Find("Basket1"),iTween.Hash("x",cuppos[3],"y",cupposY[2],"speed",6f,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(GameObject.Find("Basket2"),iTween.Hash("x",cuppos[1],"y",cupposY[1],"speed",6f,"easetype",iTween.EaseType.linear));
